@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Pickup star for the docker mission; disabled on touch so it scores once.
+/// </summary>
+public class DockerBstar: MonoBehaviour 
+{
+	private DockerBoat myWaterLand;
+	
+	void Start () 
+	{
+		myWaterLand=(DockerBoat)transform.parent.GetComponent(typeof(DockerBoat));
+
+	}
+	
+	
+	void OnTriggerEnter (Collider check)
+	{
+		if(check.gameObject.layer==8)
+		{
+		gameObject.SetActive(false);
+			myWaterLand.getStar();
+		
+		}
+	}
+	
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MuteInEditor : MonoBehaviour {
+	#if (UNITY_EDITOR)
+	void Awake(){
+		AudioSource.PlayClipAtPoint(new AudioClip(),new Vector3());
+	}	
+	#endif
+}

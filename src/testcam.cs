@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class testcam : MonoBehaviour
+{
+	public Transform target;
+
+	public float smooth;
+
+	public Vector3 lookRT;
+
+	public Vector3 velrf;
+
+	public Vector3 rotateView;
+
+	private void Update()
+	{
+		Vector3 vector = this.target.position - base.transform.position;
+	}
+
+	private void FixedUpdate()
+	{
+		Vector3 vector = this.target.position - base.transform.position + this.rotateView;
+		Quaternion b = Quaternion.LookRotation(vector);
+		// Eases toward the target offset by rotateView. Lerp clamps t at 1, so a large smooth
+		// value snaps the rotation.
+		base.transform.rotation = Quaternion.Lerp(base.transform.rotation, b, Time.deltaTime * this.smooth);
+	}
+}
