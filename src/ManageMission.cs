@@ -357,8 +357,8 @@ public class ManageMission : MonoBehaviour {
 	//check
 	public void onClickWinEndMission(){
 		
-		LigtoFastTraffic.desibleSpawn = false;
-		LigtoFastTraffic.inMission = false;
+		JalreviaFastTraffic.desibleSpawn = false;
+		JalreviaFastTraffic.inMission = false;
 		
 		myWinGui.showWin(false);
 		
@@ -435,8 +435,8 @@ public class ManageMission : MonoBehaviour {
 	//check
 	//clickevent of abort to landing
 	public void onClickLostEndAbort(){
-		LigtoFastTraffic.desibleSpawn = false;
-		LigtoFastTraffic.inMission = false;
+		JalreviaFastTraffic.desibleSpawn = false;
+		JalreviaFastTraffic.inMission = false;
 		
 		GameObject.Find("Player").GetComponent<HelicopterController>().setCan();
 		myLostGui.showLost(false);

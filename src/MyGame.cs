@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Level driver. On the menu it pins the player at the spawn. In play it shows the controls after a
-/// short wait and forwards touch input each frame.
+/// short wait and forwards touch or desktop input each frame.
 /// </summary>
 public class MyGame : MonoBehaviour
 {
@@ -56,6 +56,8 @@ public class MyGame : MonoBehaviour
 		this.gameCanvas = GameObject.Find("Canvas");
 		this.inTactil = (InputTactil)base.gameObject.GetComponent(typeof(InputTactil));
 		this.inTactil.StartMe();
+		this.inClavier = (InputClavier)base.gameObject.GetComponent(typeof(InputClavier));
+		this.inClavier.StartMe();
 		this.pauseMenu = (PauseGui)GameObject.Find("PauseBox").GetComponent(typeof(PauseGui));
 		if (Config.PadMode == 2)
 		{
@@ -132,7 +134,14 @@ public class MyGame : MonoBehaviour
 				this.mustWait = false;
 			}
 		}
-		this.inTactil.UpdateMe();
+		if (Application.isMobilePlatform)
+		{
+			this.inTactil.UpdateMe();
+		}
+		else
+		{
+			this.inClavier.UpdateMe();
+		}
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			this.pauseMenu.askForPause();

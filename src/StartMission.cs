@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+public class StartMission : MonoBehaviour
+{
+	public int ID;
+	public int nbMission;
+	public Transform SpawnStart;
+	public Transform ReSpawn;
+	public GameObject[] HideObject_M;
+	public float Speed_M;
+	public float CamAngleY;
+	public float CamUpY;
+	public float CamRight;
+	public bool CanCrash = true;
+	public bool StartAir;
+
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.layer == 8 && Config.MissionStep == 0)
+			GameObject.Find("Missions").GetComponent<ManageMission>().PreLaunchMission(this);
+	}
+}

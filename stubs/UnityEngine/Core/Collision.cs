@@ -1,0 +1,25 @@
+// Stand-in for Unity's Collision: the other object of a collision and the relative velocity.
+namespace UnityEngine
+{
+	public class Collision
+	{
+		public Collider collider;
+
+		public Vector3 relativeVelocity;
+
+		public GameObject gameObject
+		{
+			get { return this.collider.gameObject; }
+		}
+
+		public Transform transform
+		{
+			get { return this.collider.transform; }
+		}
+
+		public Rigidbody rigidbody
+		{
+			get { return this.collider.attachedRigidbody; }
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for Unity's RectTransform: a UI element's transform.
+namespace UnityEngine
+{
+	public class RectTransform : Transform
+	{
+		public Vector2 anchoredPosition;
+
+		public Vector2 sizeDelta;
+	}
+}

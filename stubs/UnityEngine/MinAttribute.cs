@@ -1,0 +1,13 @@
+// Stand-in for Unity's Min attribute.
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Field)]
+	public class MinAttribute : Attribute
+	{
+		public readonly float min;
+
+		public MinAttribute(float min) { this.min = min; }
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for Unity's RequireComponent attribute.
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public class RequireComponent : Attribute
+	{
+		public Type m_Type0;
+
+		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for Unity's ScaleMode.
+namespace UnityEngine
+{
+	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+}

@@ -1,0 +1,5 @@
+// Stand-in for Unity's UI Button.
+namespace UnityEngine.UI
+{
+	public class Button : MonoBehaviour {}
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's UI Text.
+namespace UnityEngine.UI
+{
+	public class Text : MonoBehaviour
+	{
+		public string text = "";
+	}
+}

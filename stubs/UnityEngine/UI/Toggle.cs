@@ -1,0 +1,8 @@
+// Stand-in for Unity's UI Toggle.
+namespace UnityEngine.UI
+{
+	public class Toggle : MonoBehaviour
+	{
+		public bool isOn;
+	}
+}

@@ -1,0 +1,43 @@
+// Stand-in for Unity's WWW: a real HTTP GET.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : CustomYieldInstruction
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+
+		volatile bool done;
+
+		public string url { get; }
+		public string text { get; private set; } = "";
+		public string error { get; private set; }
+		public bool isDone => done;
+		public override bool keepWaiting => !done;
+
+		public WWW(string url)
+		{
+			this.url = url;
+			Task.Run(Get);
+		}
+
+		async Task Get()
+		{
+			try
+			{
+				using (HttpResponseMessage response = await client.GetAsync(url))
+				{
+					text = await response.Content.ReadAsStringAsync();
+					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
+				}
+			}
+			catch (Exception e)
+			{
+				error = e.Message;
+			}
+			done = true;
+		}
+	}
+}
