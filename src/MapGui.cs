@@ -59,11 +59,11 @@ public class MapGui : MonoBehaviour
 			GUI.Box(mapRect, "", "WholeMap");
 			foreach (StartMission pos in allLevelPositions)
 				GUI.Label(ProjectionMap(pos.transform.position), pos.ID.ToString(), "MapMission");
-			GUI.Label(ProjectionMap(myPlayer.position), "", "MapPlayer");
+			GUI.Label(ProjectionMap(myPlayer.position), "You", "MapPlayer");
 		}
 		else
 		{
-			GUI.Box(buttonRect, "", "MapBT");
+			GUI.Box(buttonRect, "Map", "MapBT");
 		}
 	}
 }
