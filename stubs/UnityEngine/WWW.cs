@@ -1,5 +1,6 @@
-// Stand-in for Unity's WWW: a real HTTP GET.
+// Stand-in for Unity's WWW: a real HTTP GET, through HTTP_PROXY as it is at the request.
 using System;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -7,8 +8,6 @@ namespace UnityEngine
 {
 	public class WWW : CustomYieldInstruction
 	{
-		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
-
 		volatile bool done;
 
 		public string url { get; }
@@ -27,6 +26,10 @@ namespace UnityEngine
 		{
 			try
 			{
+				string proxy = Environment.GetEnvironmentVariable("HTTP_PROXY");
+				HttpClientHandler handler = new HttpClientHandler();
+				if (!string.IsNullOrEmpty(proxy)) handler.Proxy = new WebProxy(proxy);
+				using (HttpClient client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(30) })
 				using (HttpResponseMessage response = await client.GetAsync(url))
 				{
 					text = await response.Content.ReadAsStringAsync();

@@ -362,7 +362,8 @@ namespace UnityEngine
 				if (op.Advance())
 				{
 					loads.Remove(op);
-					pendingLoad = op.scene;
+					if (pendingLoad == null) pendingLoad = op.scene;
+					else LoadScene(op.scene);
 				}
 			}
 			if (pendingLoad != null)
