@@ -362,8 +362,14 @@ namespace UnityEngine
 				if (op.Advance())
 				{
 					loads.Remove(op);
-					if (pendingLoad == null) pendingLoad = op.scene;
-					else LoadScene(op.scene);
+					if (pendingLoad == null)
+					{
+						pendingLoad = op.scene;
+					}
+					else
+					{
+						LoadScene(op.scene);
+					}
 				}
 			}
 			if (pendingLoad != null)
