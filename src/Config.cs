@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static class Config
 {
-	const float RefWidth = 480f, RefHeight = 320f;
+	const float RefWidth = 960f, RefHeight = 640f;
 
 	public static bool DEBUG = false;
 	public static readonly bool NOADS = false;

@@ -172,6 +172,10 @@ public class PlayerMoveCopter2 : MonoBehaviour
 	{
 		// Only the handler for the current mission type is called. An unassigned handler or any
 		// other type makes the press do nothing.
+		if (Config.currentMISSION == null)
+		{
+			return;
+		}
 		if (Config.currentMISSION.Type == 34)
 		{
 			if (this.myRescueHeli != null)

@@ -45,7 +45,6 @@ namespace UnityEngine
 
 		static void Show(string kind, string text, GUIStyle style, string where = "")
 		{
-			if (string.IsNullOrEmpty(text) && kind != "Button") return;
 			string shown = string.IsNullOrEmpty(text) ? "(" + style.name + ")" : "\"" + text + "\"";
 			Shown.Add(kind + " " + shown + where);
 		}
