@@ -119,7 +119,7 @@ public class FlightTests
 		Input.SetMouse(new Vector3(Screen.width - 5, Screen.height - 5, 0f), true);
 		Player.Frame();
 		Assert.DoesNotContain("Box (WholeMap)", GUI.Shown);
-		Assert.Contains("Box (MapBT)", GUI.Shown);
+		Assert.Contains("Box \"Map\"", GUI.Shown);
 
 		Player.Trigger(GameObject.Find("StartMission6"), GameObject.Find("Player"));
 		Host.Click("Missions", "onClickLaunchMission");
