@@ -16,7 +16,7 @@ public class GuiButton : MonoBehaviour
 
 	private int fingerId = -1;
 
-	public void StartMe()
+	public virtual void StartMe()
 	{
 		this.touchZone = base.GetComponent<GUITexture>().pixelInset;
 	}

@@ -45,10 +45,15 @@ public class GuiPad : MonoBehaviour
 		{
 			this.status = PAD_STATE.PAD_DRAG;
 		}
-		this.position = touch.position;
+		this.Follow(touch.position);
 	}
 
-	public void ResetPad()
+	protected virtual void Follow(Vector2 at)
+	{
+		this.position = at;
+	}
+
+	public virtual void ResetPad()
 	{
 		this.status = PAD_STATE.PAD_IDLE;
 	}
