@@ -220,15 +220,23 @@ public static class Scenes
 		return b;
 	}
 
-	static GameObject MissionPrefab(int pos)
+	static GameObject Root(int pos, out Clignote pad)
 	{
-		OneMission m = Config.AllMissions[pos];
-		GameObject root = Obj("M" + m.Id + "-prefab", null);
+		GameObject root = Obj("M" + Config.AllMissions[pos].Id + "-prefab", null);
 		root.transform.position = MissionPos(pos);
 		GameObject end = Trigger(At(Obj("EndMission", root, typeof(BoxCollider), typeof(MeshRenderer), typeof(EndMission), typeof(Clignote)), 0, 0, 80));
 		end.GetComponent<BoxCollider>().size = new Vector3(8, 2, 8);
-		Clignote pad = end.GetComponent<Clignote>();
+		pad = end.GetComponent<Clignote>();
 		pad.colorWarn = Color.red;
+		return root;
+	}
+
+	static GameObject MissionPrefab(int pos)
+	{
+		OneMission m = Config.AllMissions[pos];
+		Clignote pad;
+		GameObject root = Root(pos, out pad);
+		GameObject end = pad.gameObject;
 		if (m.Type == 5)
 		{
 			return root;
@@ -300,14 +308,65 @@ public static class Scenes
 		{
 			NoEscapeRocket rocket = mission.AddComponent<NoEscapeRocket>();
 			rocket.audioOk = Sound(Obj("AudioOk", mission), "ok", 1f, false);
-			newTankMovement tank = At(Obj("Tank", root, typeof(BoxCollider), typeof(MeshRenderer), typeof(newTankMovement)), 0, 0, 60).GetComponent<newTankMovement>();
+			newTankMovement tank = At(Obj("Tank", root, typeof(BoxCollider), typeof(MeshRenderer), typeof(newTankMovement)), 0, 0, 20).GetComponent<newTankMovement>();
 			GameObject path = Obj("TankPath", root);
-			tank.targets = new[] { At(Obj("P1", path), 0, 0, 60).transform, At(Obj("P2", path), 60, 0, 120).transform, At(Obj("P3", path), -60, 0, 120).transform };
+			tank.targets = new[] { At(Obj("P1", path), 0, 0, 20).transform, At(Obj("P2", path), 12, 0, 36).transform, At(Obj("P3", path), -12, 0, 36).transform };
 			tank.missionManager = rocket;
 			rocket.tank = tank.transform;
 			pad.isWarning = false;
 		}
 		return root;
+	}
+
+	// The wreck mission (type 37), which no catalogue mission uses: carry the wreck from the grab zone to the yard.
+	public static GameObject WreckPrefab(int pos)
+	{
+		Clignote pad;
+		GameObject root = Root(pos, out pad);
+		pad.transform.localPosition = new Vector3(0, 0, 200);
+		pad.isWarning = false;
+		GameObject mission = Obj("Mission", root);
+		Sound(mission, "mission", 1f, false);
+		WreckMain wreck = mission.AddComponent<WreckMain>();
+		wreck.audioOk = Sound(Obj("AudioOk", mission), "ok", 1f, false);
+		Can(At(Obj("Wreck", Obj("AllMagnet", root)), 0, 0, 60));
+		wreck.myAimant = Magnet(root);
+		wreck.myBeacon = At(Obj("Beacon", root, typeof(MeshRenderer)), 0, 10, 60);
+		wreck.beaconPos2 = At(Obj("BeaconYard", root), 0, 10, 150).transform;
+		wreck.CameraFirstPos = At(Obj("CameraFirstPos", root), 20, 10, 30).transform;
+		wreck.ForcePosHeli = At(Obj("ForcePosHeli", root), 0, 0, 210).transform;
+		wreck.SlowModeGrab = Zone(At(Obj("SlowGrab", mission, typeof(BoxCollider), typeof(WreckSlowmode)), 0, 0, 60), 60, 30, 60);
+		Zone(At(Obj("SlowDrop", mission, typeof(BoxCollider), typeof(WreckSlowmode)), 0, 0, 150), 60, 30, 60).GetComponent<WreckSlowmode>().ID = 1;
+		Zone(At(Obj("Yard", mission, typeof(BoxCollider), typeof(WreckEnd)), 0, 0, 150), 12, 4, 12);
+		Trigger(At(Obj("Star1", mission, typeof(SphereCollider), typeof(WreckStar)), 0, 8, 105));
+		return root;
+	}
+
+	// The bridge dodge mission (type 29), which no catalogue mission uses: cross the bridge through the traffic.
+	public static GameObject DodgePrefab(int pos)
+	{
+		Clignote pad;
+		GameObject root = Root(pos, out pad);
+		pad.transform.localPosition = new Vector3(0, 0, 200);
+		GameObject mission = Obj("Mission", root);
+		Sound(mission, "hit", 1f, false);
+		DodgeMain dodge = mission.AddComponent<DodgeMain>();
+		dodge.balloonExplode = Obj("BalloonExplode", null, typeof(ParticleSystem), typeof(DestroyTime)).transform;
+		for (int i = 1; i <= 2; i++)
+		{
+			GameObject car = At(Obj("Car" + i, root, typeof(BoxCollider), typeof(Rigidbody), typeof(MeshRenderer), typeof(AIMain), typeof(CarAIControlLighto)), i * 6 - 9, 0, 60 + i * 60);
+			car.GetComponent<Rigidbody>().isKinematic = true;
+			car.GetComponent<CarAIControlLighto>().target = At(Obj("Car" + i + "Target", root), i * 6 - 9, 0, 0).transform;
+		}
+		Zone(At(Obj("FallLeft", root, typeof(BoxCollider), typeof(FallBridge)), -16, 0, 100), 20, 40, 220);
+		Zone(At(Obj("FallRight", root, typeof(BoxCollider), typeof(FallBridge)), 16, 0, 100), 20, 40, 220);
+		return root;
+	}
+
+	static GameObject Zone(GameObject go, float x, float y, float z)
+	{
+		Trigger(go).GetComponent<BoxCollider>().size = new Vector3(x, y, z);
+		return go;
 	}
 
 	static GameObject Can(GameObject go)
