@@ -522,6 +522,10 @@ namespace UnityEngine
 		{
 			Collider a = obj.GetComponent<Collider>();
 			Collider b = other.GetComponent<Collider>();
+			if (!a || !b || !a.enabled || !b.enabled)
+			{
+				return;
+			}
 			triggers.Add(new KeyValuePair<Collider, Collider>(a, b));
 			SendAll(obj, "OnTriggerEnter", b);
 			SendAll(other, "OnTriggerEnter", a);
@@ -538,13 +542,19 @@ namespace UnityEngine
 
 		public static void Collide(GameObject obj, GameObject other, float speed)
 		{
+			Collider a = obj.GetComponent<Collider>();
+			Collider b = other.GetComponent<Collider>();
+			if (!a || !b || !a.enabled || !b.enabled)
+			{
+				return;
+			}
 			Vector3 dir = (obj.transform.position - other.transform.position).normalized;
 			if (dir == Vector3.zero)
 			{
 				dir = Vector3.up;
 			}
-			SendAll(obj, "OnCollisionEnter", new Collision { collider = other.GetComponent<Collider>(), relativeVelocity = dir * speed });
-			SendAll(other, "OnCollisionEnter", new Collision { collider = obj.GetComponent<Collider>(), relativeVelocity = -dir * speed });
+			SendAll(obj, "OnCollisionEnter", new Collision { collider = b, relativeVelocity = dir * speed });
+			SendAll(other, "OnCollisionEnter", new Collision { collider = a, relativeVelocity = -dir * speed });
 		}
 
 		public static void ApplicationPause(bool paused)
