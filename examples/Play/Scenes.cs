@@ -388,6 +388,7 @@ public static class Scenes
 		cable.GetComponent<Rigidbody>().isKinematic = true;
 		GameObject magnet = At(Obj("Magnet", cable, typeof(SphereCollider), typeof(Rigidbody), typeof(Aimant)), 0, -4, 0);
 		magnet.GetComponent<Rigidbody>().isKinematic = true;
+		magnet.layer = 14;
 		Sound(magnet, "magnet", 0.5f, false);
 		Aimant aimant = magnet.GetComponent<Aimant>();
 		aimant.firstJoin = cable.transform;
