@@ -8,16 +8,6 @@ public class FlightTests
 		// Config as it starts on the example's phone, whichever test touched it first.
 		Screen.SetSize(1280, 720, 320f);
 		typeof(Config).TypeInitializer.Invoke(null, null);
-		for (int id = 0; id < 4; id++)
-		{
-			Input.ReleaseTouch(id);
-		}
-		foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })
-		{
-			Input.SetAxis(axis, 0f);
-		}
-		Input.SetAcceleration(Vector3.zero);
-		Input.SetMouse(Vector3.zero, null);
 		Config.leftHand = false;
 		Config.PadMode = 0;
 		Config.missionTutorial = false;

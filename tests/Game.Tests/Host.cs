@@ -7,6 +7,16 @@ static class Host
 	{
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid() + ".prefs");
 		Player.Reset();
+		for (int id = 0; id < 4; id++)
+		{
+			Input.ReleaseTouch(id);
+		}
+		foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })
+		{
+			Input.SetAxis(axis, 0f);
+		}
+		Input.SetAcceleration(Vector3.zero);
+		Input.SetMouse(Vector3.zero, null);
 		Scenes.Register(desktop);
 		Player.LoadScene(scene);
 		Player.Frame();
