@@ -1,6 +1,9 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Chase camera behind the player, with a look-around offset, an optional second target to face,
+/// and a detached fixed view.
+/// </summary>
 public class CameraMove : MonoBehaviour
 {
 	public float AngleDefault = 20f;
@@ -18,8 +21,6 @@ public class CameraMove : MonoBehaviour
 	private Transform thisTransform;
 
 	private Transform target;
-
-	private MyGame myGame;
 
 	private Quaternion currentRotation;
 
@@ -43,7 +44,6 @@ public class CameraMove : MonoBehaviour
 
 	public CameraMove setMyGame(MyGame game)
 	{
-		this.myGame = game;
 		return this;
 	}
 

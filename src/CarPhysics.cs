@@ -1,6 +1,8 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Speed of the player's vehicle in km/h, from its rigidbody velocity.
+/// </summary>
 public class CarPhysics : MonoBehaviour
 {
 	public float Speed;

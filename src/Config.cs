@@ -1,7 +1,10 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Global game state: screen ratios and device size, settings kept in PlayerPrefs, the missions,
+/// and the current mission's score and stars.
+/// </summary>
 public static class Config
 {
 	const float RefWidth = 960f, RefHeight = 640f;

@@ -1,6 +1,8 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Response curves for the forward, turn, strafe, thrust and gyro input, read by PlayerMoveCopter2.
+/// </summary>
 public class ControlSettings : MonoBehaviour
 {
 	public AnimationCurve FORWARD_CURVE = AnimationCurve.Linear(0f, 0f, 1f, 1f);

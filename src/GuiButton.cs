@@ -1,6 +1,8 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Touch button over its GUITexture: pressed by a touch that begins inside it, fades when that touch ends.
+/// </summary>
 public class GuiButton : MonoBehaviour
 {
 	public enum BUTTON_STATE

@@ -1,6 +1,8 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Touch pad over its GUITexture: follows the finger that began inside it until that finger lifts.
+/// </summary>
 public class GuiPad : MonoBehaviour
 {
 	public enum PAD_STATE

@@ -1,6 +1,8 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Virtual stick: the finger's offset from the pad's center, scaled to -1..1 on each axis.
+/// </summary>
 public class GuiPadXY : GuiPad
 {
 	private float halfSize;

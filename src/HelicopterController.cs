@@ -1,6 +1,9 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Player helicopter flight: rotor, hover and input forces, landing, fuel and refuel, crash on hard
+/// hits, and the saved distance and top speed.
+/// </summary>
 public class HelicopterController : MonoBehaviour
 {
 	public float FORWARD_MAXSPEED = 30f;

@@ -1,7 +1,9 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// Dialog before a mission (its text and star goals) or a refuel; closing a refuel refills the fuel.
+/// </summary>
 public class LoadingMissionGui : MonoBehaviour
 {
 	public GameObject MissionPanel;

@@ -1,6 +1,8 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Map button and, while shown, the whole world map with each mission start and the player.
+/// </summary>
 public class MapGui : MonoBehaviour
 {
 	public bool isActive = true;

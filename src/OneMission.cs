@@ -1,6 +1,8 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// One mission's data: type, star goals and texts, intro cameras, options, image and stars to unlock it.
+/// </summary>
 public class OneMission
 {
 	public int Id;

@@ -1,6 +1,9 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Mission start point: the player entering its trigger launches the mission with its spawn, speed
+/// and camera settings.
+/// </summary>
 public class StartMission : MonoBehaviour
 {
 	public int ID;

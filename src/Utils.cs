@@ -1,6 +1,9 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Small helpers: mission index from its id, a value per quality level, a fast distance estimate and
+/// frame-rate independent smoothing.
+/// </summary>
 public static class Utils
 {
 	public static int MissionGetPosFromId(int id)

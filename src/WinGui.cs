@@ -1,7 +1,9 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// Win dialog: shows the score and stars earned, and saves the mission's best star count.
+/// </summary>
 public class WinGui : MonoBehaviour
 {
 	public Text myScore;

@@ -1,6 +1,9 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// On-screen texts: top-left status, beacon distance, timed instructions, limit and pause warnings,
+/// and the mission result.
+/// </summary>
 public class Write : MonoBehaviour
 {
 	public bool hasFailedExplication;
