@@ -41,6 +41,7 @@ static class Program
 				Console.WriteLine("? " + e.Message);
 			}
 		}
+		Player.Quit();
 	}
 
 	static void Run(string[] w)

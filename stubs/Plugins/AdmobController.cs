@@ -1,10 +1,10 @@
-// Stands for the AdMob ad service plugin: logs each call instead of showing ads.
+// Stands for the AdMob ad service plugin: logs each call instead of showing ads; a loaded interstitial stays loaded across scenes, as the service keeps it.
 using System;
 using UnityEngine;
 
 public class AdmobController : MonoBehaviour
 {
-	private bool interstitialLoaded;
+	private static bool interstitialLoaded;
 
 	public void showAd()
 	{

@@ -1,4 +1,4 @@
-// Stand-in for Unity's PlayerPrefs, kept in a file on Save. FilePath is the host's, not Unity's.
+// Stand-in for Unity's PlayerPrefs, kept in a file on Save and when the player quits. FilePath is the host's, not Unity's.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -152,6 +152,28 @@ public class MissionFlowTests
 	}
 
 	[Fact]
+	public void InterstitialsShowOnTheirTurnAfterSceneChanges()
+	{
+		Config.PubHz = 3;
+		Config.nbMissionMenu = 0;
+		Start("Menu");
+		for (int turn = 1; turn <= 5; turn++)
+		{
+			Start("FreeFlight");
+			Host.Click("PauseBox", "onClick_Home");
+			Player.Frame();
+			Assert.Equal(turn % 3 == 1, Find("Ads") != null);
+		}
+		Config.nbMissionJouer = 0;
+		Start("FreeFlight");
+		TakeOff();
+		Crash();
+		Host.Click("Missions", "onClickLostEndRetry");
+		Assert.Equal(1, Config.nbMissionJouer);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
 	public void RetryDuringAMissionReloadsIt()
 	{
 		Start("Menu");

@@ -25,7 +25,7 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Debug.Log("Application.Quit");
-			Player.QuitRequested = true;
+			Player.Quit();
 		}
 
 		public static void OpenURL(string url)

@@ -55,6 +55,12 @@ namespace UnityEngine
 
 		public static bool QuitRequested;
 
+		public static void Quit()
+		{
+			PlayerPrefs.Save();
+			QuitRequested = true;
+		}
+
 		public static void RegisterScene(string name, Action build)
 		{
 			scenes[name] = build;
