@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 static class Host
@@ -7,6 +8,9 @@ static class Host
 	{
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid() + ".prefs");
 		Player.Reset();
+		Config.nbMissionMenu = 0;
+		Config.nbMissionJouer = 0;
+		typeof(AdmobController).GetField("interstitialLoaded", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 		for (int id = 0; id < 4; id++)
 		{
 			Input.ReleaseTouch(id);

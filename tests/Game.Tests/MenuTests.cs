@@ -134,6 +134,8 @@ public class MenuTests
 		Player.Frame();
 		Assert.Equal("Menu", Player.SceneName);
 		Assert.True(FindMyGame().onMenu);
+		Assert.Equal(new[] { "Ads" }, Shown());
+		Player.RunFor(1.6f);
 		Assert.Equal(new[] { "Menu", "IASi6" }, Shown());
 		Assert.Empty(Player.Errors);
 	}

@@ -155,17 +155,17 @@ public class MissionFlowTests
 	public void InterstitialsShowOnTheirTurnAfterSceneChanges()
 	{
 		Config.PubHz = 3;
-		Config.nbMissionMenu = 0;
 		Start("Menu");
 		for (int turn = 1; turn <= 5; turn++)
 		{
-			Start("FreeFlight");
+			Application.LoadLevel("FreeFlight");
+			Player.RunFor(1.5f);
 			Host.Click("PauseBox", "onClick_Home");
 			Player.Frame();
 			Assert.Equal(turn % 3 == 1, Find("Ads") != null);
 		}
-		Config.nbMissionJouer = 0;
-		Start("FreeFlight");
+		Application.LoadLevel("FreeFlight");
+		Player.RunFor(1.5f);
 		TakeOff();
 		Crash();
 		Host.Click("Missions", "onClickLostEndRetry");
