@@ -87,6 +87,7 @@ public class RadarMission : MonoBehaviour {
 		beacon = GameObject.Find ("Beacon").transform;	
 
 		mytime = 0;
+		chasingProgress = 0;
 
 		Config.winScore = "0";
 		Config.currentScore = 0f;

@@ -258,7 +258,7 @@ public static class Scenes
 			car.target = At(Obj("CarTarget", root), 0, 0, 400).transform;
 			follow.aiCar = car.transform;
 			follow.DistanceFailed = 100f;
-			follow.stopCheck = Trigger(At(Obj("StopCheck", root, typeof(BoxCollider)), 0, 0, 400));
+			follow.stopCheck = Trigger(At(Obj("StopCheck", mission, typeof(BoxCollider), typeof(FollowCarStop)), 0, 0, 400));
 			end.transform.localPosition = new Vector3(0, 0, 420);
 		}
 		else if (m.Type == 39)

@@ -127,7 +127,7 @@ public class MissionTests
 	static float Gap(Transform car) => Mathf.Floor(Vector2.Distance(new Vector2(PlayerT.position.x, PlayerT.position.z), new Vector2(car.position.x, car.position.z))) / 1.5f;
 
 	[Fact]
-	public void FollowLosesWhenOutrunAndCompleteGradesTheLargestDistance()
+	public void FollowLosesWhenOutrunAndTheCarAtTheStopGradesTheLargestDistance()
 	{
 		Launch(1);
 		Transform car = Find("RCCar").transform;
@@ -153,7 +153,9 @@ public class MissionTests
 		}
 		Input.SetAxis("Vertical", 0f);
 		Assert.InRange(Config.currentScore, largest - 0.7f, largest + 0.7f);
-		Find("Mission").SendMessage("Complete");
+		Player.Trigger(Find("StopCheck"), PlayerT.gameObject);
+		Assert.NotNull(Find("StopCheck"));
+		Player.Trigger(Find("StopCheck"), car.gameObject);
 		Player.RunFor(1f);
 		Assert.True(Shows("Good job.Land on the pad"));
 		Assert.True(Shows(Mathf.RoundToInt(Vector3.Distance(PlayerT.position, Find("EndMission").transform.position)) + " m"));
@@ -162,7 +164,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void RadarFillsNearTheBeaconDrainsTwiceAsFastAwayWinsByTimeAndACrashLoses()
+	public void RadarFillsNearTheBeaconDrainsTwiceAsFastAwayWinsByTimeRetriesAfreshAndACrashLoses()
 	{
 		float start = Launch(6);
 		Vector3 beacon = Find("Beacon").transform.position;
@@ -181,6 +183,10 @@ public class MissionTests
 			Player.Frame();
 		}
 		AssertWon("Time : " + Since(start), 3, 7);
+		Host.Click("Missions", "onClickRetryMission");
+		Host.Click("Missions", "onClickLaunchMission");
+		Player.Frame();
+		Assert.NotEqual(6, Config.Step);
 
 		Launch(6);
 		TakeOff();
