@@ -7,16 +7,10 @@ namespace UnityEngine
 	{
 		Keyframe[] sorted;
 
-		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-
-		public Keyframe[] keys
+		public AnimationCurve(params Keyframe[] keys)
 		{
-			get => (Keyframe[])sorted.Clone();
-			set
-			{
-				sorted = (Keyframe[])value.Clone();
-				Array.Sort(sorted, (a, b) => a.time.CompareTo(b.time));
-			}
+			sorted = (Keyframe[])keys.Clone();
+			Array.Sort(sorted, (a, b) => a.time.CompareTo(b.time));
 		}
 
 		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)

@@ -9,7 +9,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
 		public float time;
 		public bool isPlaying { get; private set; }
 
@@ -29,12 +28,6 @@ namespace UnityEngine
 		{
 			isPlaying = false;
 			this.delay = delay;
-		}
-
-		public void Pause()
-		{
-			isPlaying = false;
-			delay = -1f;
 		}
 
 		public void Stop()

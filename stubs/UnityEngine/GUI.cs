@@ -19,8 +19,6 @@ namespace UnityEngine
 		}
 
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
-
-		public static void Label(Rect position, string text) => Label(position, text, skin.label);
 		public static void Label(Rect position, string text, GUIStyle style) => Show("Label", text, style);
 
 		public static void Box(Rect position, string text) => Box(position, text, skin.box);

@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>(StringComparer.OrdinalIgnoreCase);
 
-		public GUIStyle label => GetStyle("label");
 		public GUIStyle box => GetStyle("box");
 		public GUIStyle button => GetStyle("button");
 

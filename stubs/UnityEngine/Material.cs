@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public Vector2 mainTextureOffset;
-		public Texture mainTexture;
 		internal Renderer instancedBy;
 
 		public Material() {}
@@ -15,7 +14,6 @@ namespace UnityEngine
 			name = source.name;
 			color = source.color;
 			mainTextureOffset = source.mainTextureOffset;
-			mainTexture = source.mainTexture;
 		}
 	}
 }

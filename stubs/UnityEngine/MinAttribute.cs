@@ -6,8 +6,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public class MinAttribute : Attribute
 	{
-		public readonly float min;
-
-		public MinAttribute(float min) { this.min = min; }
+		public MinAttribute(float min) {}
 	}
 }

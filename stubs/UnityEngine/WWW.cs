@@ -13,7 +13,6 @@ namespace UnityEngine
 		public string url { get; }
 		public string text { get; private set; } = "";
 		public string error { get; private set; }
-		public bool isDone => done;
 		public override bool keepWaiting => !done;
 
 		public WWW(string url)

@@ -7,8 +7,6 @@ namespace UnityEngine
 
 		public bool allowSceneActivation = true;
 
-		public int priority;
-
 		public float progress { get; internal set; }
 
 		public bool isDone { get; internal set; }

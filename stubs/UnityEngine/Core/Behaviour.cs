@@ -26,11 +26,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled
-		{
-			get { return this.enabledValue && this.gameObject.activeInHierarchy; }
-		}
-
 		internal void ResetLifecycle()
 		{
 			this.awoken = false;

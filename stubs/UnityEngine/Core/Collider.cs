@@ -7,11 +7,6 @@ namespace UnityEngine
 
 		public bool isTrigger;
 
-		public Rigidbody attachedRigidbody
-		{
-			get { return this.GetComponentInParent<Rigidbody>(); }
-		}
-
 		internal virtual bool Intersect(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal)
 		{
 			distance = 0f;

@@ -11,15 +11,5 @@ namespace UnityEngine
 		{
 			get { return this.collider.gameObject; }
 		}
-
-		public Transform transform
-		{
-			get { return this.collider.transform; }
-		}
-
-		public Rigidbody rigidbody
-		{
-			get { return this.collider.attachedRigidbody; }
-		}
 	}
 }

@@ -18,12 +18,6 @@ namespace UnityEngine
 			set { this.gameObject.name = value; }
 		}
 
-		public string tag
-		{
-			get { return this.gameObject.tag; }
-			set { this.gameObject.tag = value; }
-		}
-
 		public AudioSource audio
 		{
 			get { return this.GetComponent<AudioSource>(); }
@@ -39,19 +33,9 @@ namespace UnityEngine
 			get { return this.GetComponent<Renderer>(); }
 		}
 
-		public Collider collider
-		{
-			get { return this.GetComponent<Collider>(); }
-		}
-
 		public ParticleEmitter particleEmitter
 		{
 			get { return this.GetComponent<ParticleEmitter>(); }
-		}
-
-		public Camera camera
-		{
-			get { return this.GetComponent<Camera>(); }
 		}
 
 		public T GetComponent<T>()
@@ -64,29 +48,14 @@ namespace UnityEngine
 			return this.gameObject.GetComponent(type);
 		}
 
-		public Component GetComponent(string type)
-		{
-			return this.gameObject.GetComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return this.gameObject.GetComponents<T>();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			return this.gameObject.GetComponentInChildren<T>();
-		}
-
 		public T[] GetComponentsInChildren<T>()
 		{
 			return this.gameObject.GetComponentsInChildren<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return this.gameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
 		public T GetComponentInParent<T>()
@@ -102,11 +71,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName)
 		{
 			this.gameObject.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			this.gameObject.SendMessage(methodName, value);
 		}
 
 		protected internal virtual void EngineTick(float dt)

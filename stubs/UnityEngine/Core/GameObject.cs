@@ -19,10 +19,6 @@ namespace UnityEngine
 
 		public Transform transform { get; internal set; }
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -67,21 +63,6 @@ namespace UnityEngine
 		public AudioSource audio
 		{
 			get { return this.GetComponent<AudioSource>(); }
-		}
-
-		public Rigidbody rigidbody
-		{
-			get { return this.GetComponent<Rigidbody>(); }
-		}
-
-		public Renderer renderer
-		{
-			get { return this.GetComponent<Renderer>(); }
-		}
-
-		public GameObject gameObject
-		{
-			get { return this; }
 		}
 
 		public void SetActive(bool value)
@@ -143,16 +124,6 @@ namespace UnityEngine
 			return !path.StartsWith("/") || t == null;
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectsWithTag(tag).FirstOrDefault();
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			return Player.Objects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
-		}
-
 		public bool CompareTag(string tag)
 		{
 			return this.tag == tag;
@@ -199,11 +170,6 @@ namespace UnityEngine
 			return this.components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
 		}
 
-		public Component[] GetComponents(Type type)
-		{
-			return this.components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return this.GetComponentsInChildren<T>().FirstOrDefault();
@@ -217,11 +183,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			return this.transform.SelfAndDescendants().Where(t => includeInactive || t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
-		}
-
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			return this.GetComponentsInChildren<Component>().Where(c => type.IsInstanceOfType(c)).ToArray();
 		}
 
 		public T GetComponentInParent<T>()

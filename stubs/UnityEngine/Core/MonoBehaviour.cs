@@ -20,29 +20,9 @@ namespace UnityEngine
 			Player.CancelInvoke(this, null);
 		}
 
-		public void CancelInvoke(string methodName)
-		{
-			Player.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return Player.IsInvoking(this, methodName);
-		}
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Player.StartCoroutine(this, routine);
-		}
-
-		public void StopAllCoroutines()
-		{
-			Player.StopCoroutines(this);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 }

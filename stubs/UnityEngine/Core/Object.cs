@@ -71,15 +71,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			Player.DestroyNow(obj);
-		}
-
-		public static void DontDestroyOnLoad(Object target)
-		{
-		}
-
 		public static Object Instantiate(Object original)
 		{
 			if (original is GameObject go)

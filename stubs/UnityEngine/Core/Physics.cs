@@ -5,34 +5,6 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
-		public static bool Raycast(Vector3 origin, Vector3 direction)
-		{
-			RaycastHit hit;
-			return Raycast(origin, direction, out hit, float.PositiveInfinity, -1);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-		{
-			RaycastHit hit;
-			return Raycast(origin, direction, out hit, maxDistance, -1);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
-		{
-			RaycastHit hit;
-			return Raycast(origin, direction, out hit, maxDistance, layerMask);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-		{
-			return Raycast(origin, direction, out hitInfo, float.PositiveInfinity, -1);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Raycast(origin, direction, out hitInfo, maxDistance, -1);
-		}
-
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = default(RaycastHit);

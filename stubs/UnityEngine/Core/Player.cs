@@ -419,22 +419,12 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.target == target && (method == null || i.method == method));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return invokes.Any(i => i.target == target && i.method == method);
-		}
-
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			routines.Add(c);
 			Resume(c);
 			return c;
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			routines.RemoveAll(c => c.owner == owner);
 		}
 
 		private static void Resume(Coroutine c)

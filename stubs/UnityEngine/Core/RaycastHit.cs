@@ -10,15 +10,5 @@ namespace UnityEngine
 		public float distance;
 
 		public Collider collider;
-
-		public Transform transform
-		{
-			get { return this.collider == null ? null : this.collider.transform; }
-		}
-
-		public Rigidbody rigidbody
-		{
-			get { return this.collider == null ? null : this.collider.attachedRigidbody; }
-		}
 	}
 }

@@ -3,8 +3,5 @@ namespace UnityEngine
 {
 	public class RectTransform : Transform
 	{
-		public Vector2 anchoredPosition;
-
-		public Vector2 sizeDelta;
 	}
 }

@@ -53,16 +53,9 @@ namespace UnityEngine
 
 		public Vector3 angularVelocity;
 
-		public RigidbodyConstraints constraints;
-
 		private Vector3 pendingAcceleration;
 
 		private Vector3 pendingVelocity;
-
-		public void AddForce(Vector3 force)
-		{
-			this.AddForce(force, ForceMode.Force);
-		}
 
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
@@ -81,31 +74,6 @@ namespace UnityEngine
 				this.pendingVelocity += force;
 				break;
 			}
-		}
-
-		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force)
-		{
-			this.AddForce(this.transform.TransformDirection(force), mode);
-		}
-
-		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
-		{
-			this.angularVelocity += mode == ForceMode.Force || mode == ForceMode.Impulse ? torque / this.mass : torque;
-		}
-
-		public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
-		{
-			this.AddTorque(this.transform.TransformDirection(torque), mode);
-		}
-
-		public void MovePosition(Vector3 position)
-		{
-			this.transform.position = position;
-		}
-
-		public void MoveRotation(Quaternion rotation)
-		{
-			this.transform.rotation = rotation;
 		}
 
 		internal void Step(float dt)

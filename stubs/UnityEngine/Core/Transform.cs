@@ -29,11 +29,6 @@ namespace UnityEngine
 			set { this.SetParent(value, true); }
 		}
 
-		public Transform root
-		{
-			get { return this.parentTransform == null ? this : this.parentTransform.root; }
-		}
-
 		public void SetParent(Transform p)
 		{
 			this.SetParent(p, true);
@@ -82,12 +77,6 @@ namespace UnityEngine
 			set { this.rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 localEulerAngles
-		{
-			get { return this.localRotation.eulerAngles; }
-			set { this.localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 forward
 		{
 			get { return this.rotation * Vector3.forward; }
@@ -127,11 +116,6 @@ namespace UnityEngine
 			return this.rotation * d;
 		}
 
-		public Vector3 InverseTransformDirection(Vector3 d)
-		{
-			return Quaternion.Inverse(this.rotation) * d;
-		}
-
 		public int childCount
 		{
 			get { return this.children.Count; }
@@ -161,25 +145,10 @@ namespace UnityEngine
 			return this.Find(n);
 		}
 
-		public bool IsChildOf(Transform p)
-		{
-			return this == p || (this.parentTransform != null && this.parentTransform.IsChildOf(p));
-		}
-
-		public void Rotate(Vector3 eulers)
-		{
-			this.Rotate(eulers, Space.Self);
-		}
-
 		public void Rotate(Vector3 eulers, Space relativeTo)
 		{
 			Quaternion q = Quaternion.Euler(eulers);
 			this.rotation = relativeTo == Space.Self ? this.rotation * q : q * this.rotation;
-		}
-
-		public void Rotate(float x, float y, float z)
-		{
-			this.Rotate(new Vector3(x, y, z), Space.Self);
 		}
 
 		public void Rotate(float x, float y, float z, Space relativeTo)
@@ -187,19 +156,9 @@ namespace UnityEngine
 			this.Rotate(new Vector3(x, y, z), relativeTo);
 		}
 
-		public void Translate(Vector3 translation)
-		{
-			this.Translate(translation, Space.Self);
-		}
-
 		public void Translate(Vector3 translation, Space relativeTo)
 		{
 			this.position += relativeTo == Space.Self ? this.TransformDirection(translation) : translation;
-		}
-
-		public void LookAt(Transform target)
-		{
-			this.LookAt(target.position, Vector3.up);
 		}
 
 		public void LookAt(Vector3 worldPosition)
