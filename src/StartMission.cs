@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Mission start point: the player entering its trigger launches the mission with its spawn, speed
-/// and camera settings.
+/// Mission start point in free flight: the player entering its trigger opens the mission's box; it holds
+/// the mission's spawn, speed and camera settings.
 /// </summary>
 public class StartMission : MonoBehaviour
 {
