@@ -15,15 +15,20 @@ static class Host
 		{
 			Input.ReleaseTouch(id);
 		}
-		foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })
-		{
-			Input.SetAxis(axis, 0f);
-		}
+		ReleaseAxes();
 		Input.SetAcceleration(Vector3.zero);
 		Input.SetMouse(Vector3.zero, null);
 		Scenes.Register(desktop);
 		Player.LoadScene(scene);
 		Player.Frame();
+	}
+
+	public static void ReleaseAxes()
+	{
+		foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })
+		{
+			Input.SetAxis(axis, 0f);
+		}
 	}
 
 	public static void Click(string obj, string method)

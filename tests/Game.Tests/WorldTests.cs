@@ -36,14 +36,6 @@ public class WorldTests
 		Player.Frame();
 	}
 
-	static void ReleaseAxes()
-	{
-		foreach (string a in new[] { "Vertical", "Horizontal", "Vertical2", "Horizontal2" })
-		{
-			Input.SetAxis(a, 0f);
-		}
-	}
-
 	static float Until(Func<bool> done)
 	{
 		float start = Time.time;
@@ -195,25 +187,19 @@ public class WorldTests
 		Assert.Equal(new[] { 1f, 1f }, radars.Select(r => r.white.brightness));
 		List<float> flashes = new List<float>();
 		float brightest = 0f;
-		try
+		Input.SetAxis("Horizontal", 1f);
+		Hold("Vertical");
+		for (float end = Time.time + 14f; Time.time < end; Player.Frame())
 		{
-			Input.SetAxis("Horizontal", 1f);
-			Hold("Vertical");
-			for (float end = Time.time + 14f; Time.time < end; Player.Frame())
+			if (radars[0].enableFlash && radars[0].audio.isPlaying && (flashes.Count == 0 || flashes[^1] < Time.time - 1f))
 			{
-				if (radars[0].enableFlash && radars[0].audio.isPlaying && (flashes.Count == 0 || flashes[^1] < Time.time - 1f))
-				{
-					flashes.Add(Time.time);
-				}
-				brightest = Mathf.Max(brightest, radars[0].white.brightness);
+				flashes.Add(Time.time);
 			}
-			Assert.True(GameObject.Find("Player").GetComponent<CarPhysics>().Speed > 32f);
-			Assert.True(Vector3.Distance(GameObject.Find("Player").transform.position, radars[0].transform.position) < 60f);
+			brightest = Mathf.Max(brightest, radars[0].white.brightness);
 		}
-		finally
-		{
-			ReleaseAxes();
-		}
+		Assert.True(GameObject.Find("Player").GetComponent<CarPhysics>().Speed > 32f);
+		Assert.True(Vector3.Distance(GameObject.Find("Player").transform.position, radars[0].transform.position) < 60f);
+		Host.ReleaseAxes();
 		Assert.Equal(3, flashes.Count);
 		Assert.All(flashes.Skip(1).Zip(flashes, (a, b) => a - b), d => Assert.InRange(d, 6f, 6.1f));
 		Assert.Equal((15f, 1f), (brightest, radars[1].white.brightness));
@@ -246,14 +232,8 @@ public class WorldTests
 		player.transform.position = new Vector3(0, 0, -1200);
 		ParticleEmitter sparks = GameObject.Find("Sparks").GetComponent<ParticleEmitter>();
 		AudioSource sparksAudio = sparks.GetComponent<AudioSource>();
-		try
-		{
-			Hold("Vertical2");
-		}
-		finally
-		{
-			ReleaseAxes();
-		}
+		Hold("Vertical2");
+		Host.ReleaseAxes();
 		Player.Frame();
 		Assert.Equal(1, Config.Step);
 		Assert.False(sparks.emit);
@@ -372,14 +352,8 @@ public class WorldTests
 		Assert.False(kine.GetComponent<Rigidbody>().isKinematic);
 
 		Assert.True(wreck.transform.up.y < 0f);
-		try
-		{
-			Hold("Vertical2");
-		}
-		finally
-		{
-			ReleaseAxes();
-		}
+		Hold("Vertical2");
+		Host.ReleaseAxes();
 		Player.Frame();
 		Assert.Equal(1, Config.Step);
 		Assert.True(wreck.transform.up.y > 0.99f);
