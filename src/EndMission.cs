@@ -42,7 +42,7 @@ public class EndMission : MonoBehaviour
 			isFin=true;
 			// isFin stops FIN being queued again while the delay runs.
 			Invoke("FIN",WaitTime);
-			myWarn.setWarning(false);
+			if(myWarn) myWarn.setWarning(false);
 			myHeli.ForceStopEngine=false;
 		}
 		else
@@ -80,7 +80,10 @@ public class EndMission : MonoBehaviour
 		}
 		//Dodge
 		else if(Config.currentMISSION.Type==29){
+			// DodgeMain.MissionOK wins the mission itself.
 			GameObject.Find("Mission").GetComponent<DodgeMain>().MissionOK();
+			isFin=false;
+			return;
 		}
 		//Resucue HELI
 		else if(Config.currentMISSION.Type==34){

@@ -412,10 +412,8 @@ public static class InitMissionsbackup {
         theMission.introCam3 = "Keep a short distance";
 		Config.AllMissions.Add(theMission);
 
-		// The Count is taken after the 19 real missions, so the filler Ids continue from 19 and
-		// give 20 to 24. That repeats Id 20, because Id 3 was skipped while Id 20 was still
-		// assigned.
-		int lastMission = Config.AllMissions.Count;
+		// The filler Ids continue from the last real mission's Id, 20, and give 21 to 25.
+		int lastMission = Config.AllMissions[Config.AllMissions.Count - 1].Id;
 		// The list is padded to exactly 24 entries with placeholder missions. Anything sized from
 		// AllMissions.Count, such as tabStar, therefore always sees 24 here.
 		while (Config.AllMissions.Count < 24)

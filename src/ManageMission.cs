@@ -332,6 +332,7 @@ public class ManageMission : MonoBehaviour {
 		playerMove.Repair();
 		
 		allControl.SetActive(true);
+		Config.showGUI = true;
 		
 		// Velocities are cleared after teleporting so momentum from before the respawn does not
 		// carry over.
@@ -530,6 +531,7 @@ public class ManageMission : MonoBehaviour {
 		Config.MissionStep = 0;
 		
 		allControl.SetActive(true);
+		Config.showGUI = true;
 		
 	}
 	

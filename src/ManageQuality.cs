@@ -124,7 +124,7 @@ public class ManageQuality : MonoBehaviour {
 		Anisotropic             = true;
 		
 		if(i < 0.5f){
-			Anisotropic = true;
+			Anisotropic = false;
 		}
 		
 		//terrain things
@@ -151,6 +151,7 @@ public class ManageQuality : MonoBehaviour {
 		
 		// The forward rendering path is forced for every quality level.
 		mainCamera.renderingPath = RenderingPath.Forward;
+		mainCamera.farClipPlane = CameraDistance;
 		
 		
 		if(Anisotropic == true){

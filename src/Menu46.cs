@@ -111,11 +111,11 @@ public class Menu46 : MonoBehaviour
         setRateAndTabStar();
 	}
 	
-    void OnApplicationFocus()
+    void OnApplicationFocus(bool hasFocus)
     {
         // If focus returns while the "Ads" panel shows, the pending SelectUiMenu invoke is
         // cancelled and the menu shows at once.
-        if (StepDraw == "Ads")
+        if (hasFocus && StepDraw == "Ads")
         {
             this.CancelInvoke();
             SelectUiMenu();
@@ -612,10 +612,10 @@ public class Menu46 : MonoBehaviour
 	{
 		if (admobController != null)
 		{			
-			// An interstitial is due when nbMissionMenu % PubHz == 1. With PubHz 3 that is counts
-			// 1, 4 and 7. If none is loaded on its turn, the counter stays put and the next call
-			// tries again.
-			if (force || Config.nbMissionMenu % Config.PubHz == 1)
+			// An interstitial is due when (nbMissionMenu - 1) % PubHz == 0. With PubHz 3 that is
+			// counts 1, 4 and 7; with PubHz 1 every count from 1. If none is loaded on its turn, the
+			// counter stays put and the next call tries again.
+			if (force || (Config.nbMissionMenu - 1) % Config.PubHz == 0)
 			{
 				if (admobController.isInterstitielLoaded()) 
 				{

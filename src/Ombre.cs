@@ -61,6 +61,7 @@ public class Ombre : MonoBehaviour
 		if (h.distance > 20f)
 		{
 			this.RaycastNone(h);
+			return;
 		}
 		this.isWatter = true;
 		// Over water, the shadow is hidden within 1 unit of the surface.
@@ -82,6 +83,7 @@ public class Ombre : MonoBehaviour
 		if (h.distance > 20f)
 		{
 			this.RaycastNone(h);
+			return;
 		}
 		this.isWatter = false;
 		this.ombreParent.gameObject.SetActive(true);

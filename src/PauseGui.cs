@@ -107,8 +107,8 @@ public class PauseGui : MonoBehaviour {
             for (int i = 0; i < buttonGyro.Length; i++)
                 buttonGyro[i].GetComponent<Button>().enabled = true;
             buttonGyro[0].SetActive(true);
-            // Outside a mission only the first tutorial entry is hidden.
-            tutorialGyro[0].SetActive(false);
+            for (int i = 0; i < tutorialGyro.Length; i++)
+                tutorialGyro[i].SetActive(false);
         }
 		InitOnce = false;
     }
@@ -148,8 +148,8 @@ public class PauseGui : MonoBehaviour {
 
         Config.PadMode = 1;
         if (!InitOnce) myGui.guiRightPad.gameObject.SetActive(true);
-        // Only the first reset-gyro button is hidden here, unlike the loop in the joystick mode.
-        buttonResetGyro[0].SetActive(false);
+        for (int i = 0; i < buttonResetGyro.Length; i++)
+            buttonResetGyro[i].SetActive(false);
 
         PlayerPrefs.SetInt("pad", Config.PadMode);
         PlayerPrefs.Save();

@@ -39,9 +39,9 @@ public class newTankMovement : MonoBehaviour {
 			transform.position = Vector3.MoveTowards(transform.position, targets[currentTarget].position, step);
 		}
 		
-		float distance = Vector3.Distance (targets[currentTarget].position , transform.position);
-		// Within 1 unit, it heads for the next waypoint, wrapping back to index 0 after the last
-		// one.
+		float distance = Vector2.Distance (new Vector2(targets[currentTarget].position.x, targets[currentTarget].position.z), new Vector2(transform.position.x, transform.position.z));
+		// Within 1 unit on the ground plane, it heads for the next waypoint, wrapping back to index 0
+		// after the last one.
 		if (distance < 1) {	
 			if(targets.Length - 1 > currentTarget){
 				currentTarget++;

@@ -9,6 +9,7 @@ namespace UnityEngine
 	{
 		public RenderingPath renderingPath = RenderingPath.UsePlayerSettings;
 		public float fieldOfView = 60f;
+		public float farClipPlane = 1000f;
 
 		public static Camera main
 		{

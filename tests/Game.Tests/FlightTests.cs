@@ -184,6 +184,7 @@ public class FlightTests
 		Host.Click("Missions", "onClickLostEndRetry");
 		Assert.Equal(5, Config.Step);
 		Assert.False(Panel("LostPanel"));
+		Assert.Contains("Box \"Map\"", GUI.Shown);
 		Assert.False(copter.GetComponentInChildren<ParticleEmitter>().emit);
 		float y = Copter.position.y;
 		Hold(0, On("LeftPad", 0.5f, 0.9f), 2f);
@@ -209,6 +210,7 @@ public class FlightTests
 		Host.Click("Missions", "onClickLoadingRefuelEnd");
 		Assert.False(Panel("LoadingPanel"));
 		Assert.Equal(5, Config.Step);
+		Assert.Contains("Box \"Map\"", GUI.Shown);
 		float y = Copter.position.y;
 		Hold(0, On("LeftPad", 0.5f, 0.9f), 1f);
 		Assert.True(Copter.position.y > y + 3f);

@@ -170,6 +170,15 @@ public class MissionFlowTests
 		Crash();
 		Host.Click("Missions", "onClickLostEndRetry");
 		Assert.Equal(1, Config.nbMissionJouer);
+
+		Config.PubHz = 1;
+		Start("Menu");
+		Application.LoadLevel("FreeFlight");
+		Player.RunFor(1.5f);
+		Host.Click("PauseBox", "onClick_Home");
+		Player.Frame();
+		Assert.NotNull(Find("Ads"));
+		Config.PubHz = 3;
 		Assert.Empty(Player.Errors);
 	}
 

@@ -224,6 +224,9 @@ public class WorldTests
 		Assert.True(shadow.activeSelf && !dust.enableEmission && spray.emit);
 		Assert.Equal(0.4f, shadow.transform.position.y, 1);
 		Assert.Equal((0.14f, 20f), (shade.color.a, spray.maxEmission));
+		player.transform.position = new Vector3(1100, 30, -1200);
+		Player.Frames(2);
+		Assert.True(!shadow.activeSelf && !spray.emit);
 
 		player.transform.position = new Vector3(2000, 5, 0);
 		Player.Frames(2);
