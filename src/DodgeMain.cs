@@ -66,14 +66,14 @@ public class DodgeMain : MonoBehaviour
 		isFinish=true;
 			
 			
-		float tmp2 =	Mathf.Round((Config.currentScore));
+		float score = Mathf.Round(Config.currentScore);
 		// Stars are for low scores: at or under star3 gives 3 stars, at or under star2 gives 2.
-		if(tmp2 <= Config.currentMISSION.star3)
+		if(score <= Config.currentMISSION.star3)
 		{
 			Config.winNbStar=3;
 			
 		}
-		else if(tmp2 <= Config.currentMISSION.star2)
+		else if(score <= Config.currentMISSION.star2)
 		{
 			Config.winNbStar=2;
 		}
@@ -82,7 +82,7 @@ public class DodgeMain : MonoBehaviour
 			Config.winNbStar=1;
 		}
 			
-			Config.winScore=tmp2.ToString();
+			Config.winScore=score.ToString();
 		
 		
 		manageMission.WinMission();

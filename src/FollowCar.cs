@@ -167,14 +167,13 @@ void Update ()
 			return;
 		}
 		
-		float tmp2 =maxDistance;
 		// Lower largest distance gives more stars.
-		if(tmp2 <= Config.currentMISSION.star3)
+		if(maxDistance <= Config.currentMISSION.star3)
 		{
 			Config.winNbStar=3;
 			
 		}
-		else if(tmp2 <= Config.currentMISSION.star2)
+		else if(maxDistance <= Config.currentMISSION.star2)
 		{
 			Config.winNbStar=2;
 		}
@@ -183,7 +182,7 @@ void Update ()
 			Config.winNbStar=1;
 		}
 		
-		Config.winScore=tmp2.ToString("F1");
+		Config.winScore=maxDistance.ToString("F1");
 		
 		myWrite.changeTextFin();	
 		myWrite.ecrireTopLeft("Good job.Land on the pad",0,true);

@@ -43,14 +43,10 @@ public class InputClavier : MonoBehaviour
 
 	public void UpdateMe()
 	{
-		float axis = Input.GetAxis("Horizontal");
-		float axis2 = Input.GetAxis("Vertical");
-		float axis3 = Input.GetAxis("Vertical2");
-		float axis4 = Input.GetAxis("Horizontal2");
-		this.playerMove.Forward(axis2);
-		this.playerMove.Turn(axis);
-		this.playerMove.Strafe(axis4);
-		this.playerMove.Altitude(axis3);
+		this.playerMove.Forward(Input.GetAxis("Vertical"));
+		this.playerMove.Turn(Input.GetAxis("Horizontal"));
+		this.playerMove.Strafe(Input.GetAxis("Horizontal2"));
+		this.playerMove.Altitude(Input.GetAxis("Vertical2"));
 		// While the map is open, a click only closes it, so the same click can never also start a
 		// camera drag.
 		if (Input.GetMouseButtonDown(0) && this.goingMap)
@@ -82,13 +78,13 @@ public class InputClavier : MonoBehaviour
 			}
 			if (this.leftClick)
 			{
-				float num = Input.mousePosition.x - this.previousX;
-				float num2 = Input.mousePosition.y - this.previousY;
+				float deltaX = Input.mousePosition.x - this.previousX;
+				float deltaY = Input.mousePosition.y - this.previousY;
 				if (this.previousY != 0f)
 				{
 					// Vertical mouse motion becomes the view's x rotation and horizontal motion
 					// its y rotation. With the 0.2 scale, a 10-pixel drag gives 2.
-					this.playerMove.RotateView(-num2 * this.TOUCH_SCALE_FACTOR, num * this.TOUCH_SCALE_FACTOR);
+					this.playerMove.RotateView(-deltaY * this.TOUCH_SCALE_FACTOR, deltaX * this.TOUCH_SCALE_FACTOR);
 				}
 				this.previousX = Input.mousePosition.x;
 				this.previousY = Input.mousePosition.y;

@@ -59,16 +59,16 @@ public class InputGyro : MonoBehaviour
 
 	private void getNormalizeGyroValue()
 	{
-		Vector3 vector = Input.acceleration * 90f;
-		this.pitchReal = vector.x;
-		this.rollReal = vector.y;
+		Vector3 tilt = Input.acceleration * 90f;
+		this.pitchReal = tilt.x;
+		this.rollReal = tilt.y;
 		// When acceleration z is positive, roll is mirrored about ±180, so it keeps growing past
 		// 90 instead of turning back.
-		if (this.rollReal > 0f && vector.z > 0f)
+		if (this.rollReal > 0f && tilt.z > 0f)
 		{
 			this.rollReal = 180f - this.rollReal;
 		}
-		else if (this.rollReal < 0f && vector.z > 0f)
+		else if (this.rollReal < 0f && tilt.z > 0f)
 		{
 			this.rollReal = -180f - this.rollReal;
 		}

@@ -159,12 +159,12 @@ public class InputTactil : MonoBehaviour
 		}
 		else if (this.padCenterPad.status == GuiPad.PAD_STATE.PAD_DRAG)
 		{
-			float num = this.padCenterPad.position.x - this.previousX;
-			float num2 = this.padCenterPad.position.y - this.previousY;
+			float deltaX = this.padCenterPad.position.x - this.previousX;
+			float deltaY = this.padCenterPad.position.y - this.previousY;
 			if (this.previousY != 0f)
 			{
 				// Vertical drag becomes the view's x rotation. A 10-pixel drag gives 2.
-				this.playerMove.RotateView(-num2 * this.TOUCH_SCALE_FACTOR, num * this.TOUCH_SCALE_FACTOR);
+				this.playerMove.RotateView(-deltaY * this.TOUCH_SCALE_FACTOR, deltaX * this.TOUCH_SCALE_FACTOR);
 			}
 			this.previousX = this.padCenterPad.position.x;
 			this.previousY = this.padCenterPad.position.y;

@@ -94,9 +94,9 @@ public class MyGame : MonoBehaviour
 	{
 		this.onMenu = true;
 		this.canPause = false;
-		Transform transform = GameObject.Find("PlayerSpawn").transform;
-		base.transform.position = transform.position;
-		base.transform.rotation = transform.rotation;
+		Transform spawn = GameObject.Find("PlayerSpawn").transform;
+		base.transform.position = spawn.position;
+		base.transform.rotation = spawn.rotation;
 		this._CameraMove = UnityEngine.Object.FindObjectOfType<CameraMove>().setMyGame(this);
 		this._CameraMove.enabled = false;
 		this._CameraMove.transform.position = GameObject.Find("CameraSpawn").transform.position;

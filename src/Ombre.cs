@@ -110,8 +110,7 @@ public class Ombre : MonoBehaviour
 			this.ombreRotate.Rotate(0f, this.myHeli.SpeedPale * Time.deltaTime, 0f, Space.World);
 			// The shadow fades with height. Alpha is 0.9 at contact, 0.6 at 10 units, and 0.3 at
 			// 20 and beyond, because Lerp clamps.
-			float a = Mathf.Lerp(0.9f, 0.3f, this.hit.distance / 20f);
-			this.newColor.a = a;
+			this.newColor.a = Mathf.Lerp(0.9f, 0.3f, this.hit.distance / 20f);
 			this.material.color = this.newColor;
 			// Dust rate follows rotor speed and reaches 25 once SpeedPale is about 77% of
 			// rotatePaleIdle (1 / 1.3).
@@ -120,22 +119,22 @@ public class Ombre : MonoBehaviour
 		else
 		{
 			// Over water, the point is shifted one unit forward and raised 0.2.
-			this.newPosition = this.thisTransform.position + Vector3.up + this.thisTransform.forward * 1f;
+			this.newPosition = this.thisTransform.position + Vector3.up + this.thisTransform.forward;
 			this.newPosition.y -= this.hit.distance - 0.2f;
 			this.watterEffect.position = this.newPosition;
 			this.ombreParent.position = this.newPosition;
 			this.ombreParent.transform.up = this.hit.normal;
 			this.newColor.a = 0.14f;
 			this.material.color = this.newColor;
-			float num = 0f;
+			float emission = 0f;
 			if (!Config.VERY_LOW_FPS)
 			{
 				// Lerp with t = 1 always returns 20. VERY_LOW_FPS leaves the rate at 0, which
 				// stops the spray.
-				num = Mathf.Lerp(15f, 20f, 1f);
+				emission = Mathf.Lerp(15f, 20f, 1f);
 			}
-			this.watterEffect.particleEmitter.maxEmission = num;
-			this.watterEffect.particleEmitter.minEmission = num;
+			this.watterEffect.particleEmitter.maxEmission = emission;
+			this.watterEffect.particleEmitter.minEmission = emission;
 		}
 		// Runs after both branches, so in Step 6 the spray stays off whatever the raycast reported
 		// this frame.

@@ -309,9 +309,9 @@ public class PauseGui : MonoBehaviour {
 
 
 			i6Ads = (GUITexture)IASi6.GetComponent(typeof(GUITexture));
-			float six = 200.0f * Config.WidthRatio;
+			float size = 200.0f * Config.WidthRatio;
 			// The 200-unit ad square is centered vertically, 6 units in from the left edge.
-			i6Ads.pixelInset = new Rect(6.0f * Config.WidthRatio, (float)Screen.height / 2.0f - six / 2.0f, six, six);
+			i6Ads.pixelInset = new Rect(6.0f * Config.WidthRatio, Screen.height / 2.0f - size / 2.0f, size, size);
 			IASi6.SetActive(true);
         }
         else

@@ -40,8 +40,8 @@ public class ToolAltitude : MonoBehaviour {
         // Text size is one-seventh of the dial; a 96 px dial gives 14 px text and a 39 px-wide
         // label.
         tailleTexte = Mathf.RoundToInt(size / 7.0f);
-        float a = tailleTexte * 2.8f;
-        rectLabel = new Rect(rectInit.x + size / 2.0f - a / 2.0f, rectInit.y + size * 0.595f, a, tailleTexte * 1.1f);
+        float labelWidth = tailleTexte * 2.8f;
+        rectLabel = new Rect(rectInit.x + size / 2.0f - labelWidth / 2.0f, rectInit.y + size * 0.595f, labelWidth, tailleTexte * 1.1f);
     }
 
     void OnGUI()

@@ -8,22 +8,22 @@ public class loadLevelButton : MonoBehaviour
 {
 	public void loadLevel()
 	{
-		int num = 0;
+		int missionStars = 0;
 		// Total stars over keys mission_1..mission_N, where a missing key counts as 0.
 		for (int i = 0; i < Config.AllMissions.Count; i++)
 		{
-			num += PlayerPrefs.GetInt("mission_" + (i + 1), 0);
+			missionStars += PlayerPrefs.GetInt("mission_" + (i + 1), 0);
 		}
 		Debug.Log("LOADING LEVEL [" + base.transform.name + "]");
-		int num2;
-		if (int.TryParse(base.transform.name, out num2))
+		int missionIndex;
+		if (int.TryParse(base.transform.name, out missionIndex))
 		{
 			// Stays locked until the total reaches the mission's starsToUnlock.
-			if (num < Config.AllMissions[num2].starsToUnlock)
+			if (missionStars < Config.AllMissions[missionIndex].starsToUnlock)
 			{
 				return;
 			}
-			UnityEngine.Object.FindObjectOfType<ManageMission>().PreLaunchMission(num2);
+			UnityEngine.Object.FindObjectOfType<ManageMission>().PreLaunchMission(missionIndex);
 			if (GameObject.Find("LevelSelect"))
 			{
 				GameObject.Find("LevelSelect").SetActive(false);

@@ -14,15 +14,13 @@ public class testcam : MonoBehaviour
 
 	private void Update()
 	{
-		Vector3 vector = this.target.position - base.transform.position;
 	}
 
 	private void FixedUpdate()
 	{
-		Vector3 vector = this.target.position - base.transform.position + this.rotateView;
-		Quaternion b = Quaternion.LookRotation(vector);
+		Quaternion targetRotation = Quaternion.LookRotation(this.target.position - base.transform.position + this.rotateView);
 		// Eases toward the target offset by rotateView. Lerp clamps t at 1, so a large smooth
 		// value snaps the rotation.
-		base.transform.rotation = Quaternion.Lerp(base.transform.rotation, b, Time.deltaTime * this.smooth);
+		base.transform.rotation = Quaternion.Lerp(base.transform.rotation, targetRotation, Time.deltaTime * this.smooth);
 	}
 }
