@@ -76,11 +76,11 @@ public class Aimant : MonoBehaviour
 				}
 			myGui.RefreshSecondBTTexture(isMagnet);
 
-			FixedJoint springJoint2 = tmpCan.gameObject.AddComponent<FixedJoint>();
+			FixedJoint joint = tmpCan.gameObject.AddComponent<FixedJoint>();
 			
 		// The joint lives on the carried object and points at the magnet body, so destroying it on
 		// that object frees it.
-		springJoint2.connectedBody = rigidbody;
+		joint.connectedBody = rigidbody;
 			if(Config.currentMISSION.Type==37)
 			{
 				myWreckMission.AttachCar();

@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class DockerBstar: MonoBehaviour 
 {
-	private DockerBoat myWaterLand;
+	private DockerBoat myMission;
 	
 	void Start () 
 	{
-		myWaterLand=(DockerBoat)transform.parent.GetComponent(typeof(DockerBoat));
+		myMission=(DockerBoat)transform.parent.GetComponent(typeof(DockerBoat));
 
 	}
 	
@@ -19,7 +19,7 @@ public class DockerBstar: MonoBehaviour
 		if(check.gameObject.layer==8)
 		{
 		gameObject.SetActive(false);
-			myWaterLand.getStar();
+			myMission.getStar();
 		
 		}
 	}

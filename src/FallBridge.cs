@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class FallBridge: MonoBehaviour 
 {
-	private DodgeMain myCheckmain;
+	private DodgeMain myMission;
 	  
 	void Awake ()
 	{
 			
-	myCheckmain=(DodgeMain)GameObject.Find("Mission").GetComponent(typeof(DodgeMain));
+	myMission=(DodgeMain)GameObject.Find("Mission").GetComponent(typeof(DodgeMain));
 	}
 	
 	
@@ -19,7 +19,7 @@ public class FallBridge: MonoBehaviour
 			
 		if(check.gameObject.layer==8)
 				{
-					myCheckmain.MissionFailed();
+					myMission.MissionFailed();
 
 				}
 	}

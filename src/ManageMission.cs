@@ -27,7 +27,7 @@ public class ManageMission : MonoBehaviour {
 	private Transform myPlayer;
 	private Write myWrite;
 	private MapGui myMap;
-	private HelicopterController myCarControl;
+	private HelicopterController myHeli;
 	private StarsMain starsMain;
 	/// <summary>
 	/// Indexed by list position in Config.AllMissions, not by mission Id.
@@ -87,7 +87,7 @@ public class ManageMission : MonoBehaviour {
 		myLostGui = (GameObject.Find("LostBox").GetComponent("LostGui") as LostGui);
 		allControl = GameObject.Find("AllControls");
 		myWrite = (GameObject.Find("Main Camera").GetComponent("Write") as Write);
-		myCarControl = (myPlayer.GetComponent<HelicopterController>());
+		myHeli = (myPlayer.GetComponent<HelicopterController>());
 		starsMain = (GameObject.Find("MainStars").GetComponent("StarsMain") as StarsMain);
 		
 		
@@ -218,7 +218,7 @@ public class ManageMission : MonoBehaviour {
 		lastRot = myPlayer.rotation;
 		lastPos = myPlayer.position;
 		
-		myCarControl.StopSounds();
+		myHeli.StopSounds();
 		
 		myLoadingMissionGui.showLoadingMission(true, 0);
 		myWrite.Clear();
@@ -480,7 +480,7 @@ public class ManageMission : MonoBehaviour {
 			lastPos = myPlayer.position;
 		}
 		
-		myCarControl.StopSounds();
+		myHeli.StopSounds();
 		
 		myLoadingMissionGui.showLoadingMission(true, 0);
 		myWrite.Clear();
@@ -571,7 +571,7 @@ public class ManageMission : MonoBehaviour {
 			
 			// The values saved here are restored when setup is false. A second setup before
 			// teardown would overwrite them with mission values.
-			old_speed = myCarControl.FORWARD_MAXSPEED;
+			old_speed = myHeli.FORWARD_MAXSPEED;
 			
 			old_CamAngleY = myCam.AngleDefault;
 			old_CamUpY = myCam.UpDefault;
@@ -585,8 +585,8 @@ public class ManageMission : MonoBehaviour {
 			// A value of 0 means no speed override. Restoring is only done when an override was
 			// applied, to match this check.
 			if(currentMissionStart.Speed_M != 0){
-				myCarControl.FORWARD_MAXSPEED = currentMissionStart.Speed_M;
-				myCarControl.ChangeAllMaxspeed();
+				myHeli.FORWARD_MAXSPEED = currentMissionStart.Speed_M;
+				myHeli.ChangeAllMaxspeed();
 			}
 			
 			if(currentMissionStart.CamAngleY > 0){
@@ -605,11 +605,11 @@ public class ManageMission : MonoBehaviour {
 			secondButton.SetActive(Config.currentMISSION.HasSB);
 			
 			
-			myCarControl.CanCrash = currentMissionStart.CanCrash;
+			myHeli.CanCrash = currentMissionStart.CanCrash;
 			
 			
 			if(currentMissionStart.StartAir){
-				myCarControl.StartAir();
+				myHeli.StartAir();
 			}
 			
 		} else {
@@ -620,13 +620,13 @@ public class ManageMission : MonoBehaviour {
 			}
 			
 			if(currentMissionStart.Speed_M != 0){
-				myCarControl.FORWARD_MAXSPEED = old_speed;
-				myCarControl.ChangeAllMaxspeed();
+				myHeli.FORWARD_MAXSPEED = old_speed;
+				myHeli.ChangeAllMaxspeed();
 			}
 			
 			
 			
-			myCarControl.CanCrash = true;
+			myHeli.CanCrash = true;
 			myCam.StopDecroche(false);
 			
 			myCam.SetAngle(old_CamAngleY);

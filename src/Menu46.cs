@@ -44,7 +44,7 @@ public class Menu46 : MonoBehaviour
 	private string StepDraw;
 	public static AsyncOperation loadingLevel;
 	private int StepLoading;
-	private float countWait2Sec;
+	private float countWait;
 	private int StepLoadingLabel;
 	private float countLoadingLabel;
 	public GameObject PreCloseMenu;
@@ -375,7 +375,7 @@ public class Menu46 : MonoBehaviour
 
 		StepLoading = 1;
 		StepLoadingLabel = 0;
-		countWait2Sec = 0;
+		countWait = 0;
 		countLoadingLabel = 0;
 
 		// The music position goes to Config.AudioTime so that OnEnable can resume from it.
@@ -447,7 +447,7 @@ public class Menu46 : MonoBehaviour
         SelectUi("HangerLoading");
         StepLoading = 1;
         StepLoadingLabel = 0;
-        countWait2Sec = 0;
+        countWait = 0;
         countLoadingLabel = 0;
 
         if (this.audio.isPlaying)
@@ -532,7 +532,7 @@ public class Menu46 : MonoBehaviour
 				showAdmobNow = false;
 			}
 
-			countWait2Sec += Time.deltaTime;
+			countWait += Time.deltaTime;
 			countLoadingLabel += Time.deltaTime;
 			// Every 0.2 s the label steps through six states, so the dots grow and shrink over 1.2
 			// s.
@@ -571,14 +571,14 @@ public class Menu46 : MonoBehaviour
 			}
 
 			// Go waits at least 3.8 s so the ad stays on screen, unless NOADS is set.
-			if (countWait2Sec > 3.8f || Config.NOADS)
+			if (countWait > 3.8f || Config.NOADS)
 			{
 				if (loadingLevel != null && loadingLevel.progress > 0.8f)
 				{
 					StepLoading = 2;
 					BtGo.SetActive(true);
 					BtLoading.SetActive(false);
-					countWait2Sec = 0;
+					countWait = 0;
 					if (this.loadingGarage)
 					{
 						loadingLevel.allowSceneActivation = true;

@@ -15,7 +15,7 @@ public class MyGame : MonoBehaviour
 
 	private GameObject allControl;
 
-	private float wait2sec;
+	private float countWait;
 
 	private bool mustWait;
 
@@ -68,7 +68,7 @@ public class MyGame : MonoBehaviour
 		// Controls start hidden, and Update reveals them after the wait.
 		this.allControl.SetActive(false);
 		Config.showGUI = false;
-		this.wait2sec = 0f;
+		this.countWait = 0f;
 		this.mustWait = true;
 		this.GuiControl = GameObject.Find("GuiControl");
 		if (this.onMenu)
@@ -124,8 +124,8 @@ public class MyGame : MonoBehaviour
 		// appear and Step becomes 5.
 		if (this.mustWait && Config.Step != 7)
 		{
-			this.wait2sec += Time.deltaTime;
-			if (this.wait2sec > 1f)
+			this.countWait += Time.deltaTime;
+			if (this.countWait > 1f)
 			{
 				this.allControl.SetActive(true);
 				Config.showGUI = true;

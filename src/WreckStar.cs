@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class WreckStar: MonoBehaviour 
 {
-	private WreckMain myWaterLand;
+	private WreckMain myMission;
 	
 	void Start () 
 	{
-		myWaterLand=(WreckMain)transform.parent.GetComponent(typeof(WreckMain));
+		myMission=(WreckMain)transform.parent.GetComponent(typeof(WreckMain));
 
 	}
 	
@@ -19,7 +19,7 @@ public class WreckStar: MonoBehaviour
 		if(check.gameObject.layer==8)
 		{
 		gameObject.SetActive(false);
-			myWaterLand.getStar();
+			myMission.getStar();
 		
 		}
 	}
