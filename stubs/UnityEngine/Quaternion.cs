@@ -42,7 +42,7 @@ namespace UnityEngine
 				}
 				else
 				{
-					ex = m12 < 0f ? PI2 : -PI2;
+					ex = m12 < 0f ? HalfPi : -HalfPi;
 					ey = (float)Math.Atan2(-2f * (x * z - w * y), 1f - 2f * (y * y + z * z));
 					ez = 0f;
 				}
@@ -51,7 +51,7 @@ namespace UnityEngine
 			set { this = Euler(value); }
 		}
 
-		const float PI2 = Mathf.PI / 2f;
+		const float HalfPi = Mathf.PI / 2f;
 
 		static float Wrap(float deg)
 		{

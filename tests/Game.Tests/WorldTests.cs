@@ -152,7 +152,7 @@ public class WorldTests
 
 		GameObject checkpoints = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("mission/M" + Config.AllMissions.First(m => m.Type == 5).Id + "-prefab"));
 		GameObject pad = checkpoints.transform.Find("EndMission").gameObject;
-		Material padColor() => pad.GetComponent<Renderer>().material;
+		Material padMaterial() => pad.GetComponent<Renderer>().material;
 
 		RadarFlash[] radars = { Obj("Radar", 0, 0, -1200, null, typeof(RadarFlash)).GetComponent<RadarFlash>(), Obj("FarRadar", 500, 0, -1200, null, typeof(RadarFlash)).GetComponent<RadarFlash>() };
 		foreach (RadarFlash r in radars)
@@ -163,7 +163,7 @@ public class WorldTests
 
 		Player.Frame();
 		Assert.True(gyros.All(g => g.enabled) && sirenAudio.isPlaying && gyros[0].red.enabled && gyros[1].red2.enabled);
-		Assert.Equal(Color.red, padColor().color);
+		Assert.Equal(Color.red, padMaterial().color);
 		Assert.False(manage.SetGyro());
 		Assert.True(gyros.All(g => !g.enabled) && !sirenAudio.isPlaying && !gyros[0].blue.enabled && !gyros[1].red2.enabled);
 		Player.Frames(10);
@@ -176,13 +176,13 @@ public class WorldTests
 		Assert.True(sirenAudio.isPlaying);
 
 		Player.RunFor(0.5f);
-		Assert.Equal(Color.white, padColor().color);
+		Assert.Equal(Color.white, padMaterial().color);
 		Player.RunFor(0.6f);
-		Assert.Equal(Color.red, padColor().color);
+		Assert.Equal(Color.red, padMaterial().color);
 		pad.GetComponent<Clignote>().setWarning(false);
-		Assert.Equal(Color.white, padColor().color);
+		Assert.Equal(Color.white, padMaterial().color);
 		Player.RunFor(3f);
-		Assert.Equal(Color.white, padColor().color);
+		Assert.Equal(Color.white, padMaterial().color);
 
 		Assert.Equal(new[] { 1f, 1f }, radars.Select(r => r.white.brightness));
 		List<float> flashes = new List<float>();
