@@ -98,7 +98,7 @@ public class CanMagnet : MonoBehaviour
 		foreach(MonoBehaviour com in coms)
 		{
 			// Destroys every script except this one.
-			if(((object)com).GetType()!=typeof(CanMagnet))
+			if(com.GetType()!=typeof(CanMagnet))
 			{
 				Destroy(com);
 			}

@@ -622,7 +622,7 @@ public static class InitMissions
         // gets.
         for (int i = 0; i < Config.AllMissions.Count; i++)
         {
-            Sprite loaded = (Sprite)Resources.Load<Sprite>("mission/missionImage-" + (i + 1));
+            Sprite loaded = Resources.Load<Sprite>("mission/missionImage-" + (i + 1));
             if (loaded != null)
             {
                 Config.AllMissions[i].missionImage = loaded;
@@ -631,7 +631,7 @@ public static class InitMissions
             {
                 // If a mission image is missing, the shared imageNotFound sprite is used instead,
                 // so missionImage is still assigned whenever that sprite exists.
-                Config.AllMissions[i].missionImage = (Sprite)Resources.Load<Sprite>("mission/imageNotFound");
+                Config.AllMissions[i].missionImage = Resources.Load<Sprite>("mission/imageNotFound");
             }
             Debug.Log("LOADING IMAGE: " + "mission/missionImage-" + (i + 1));
         }

@@ -36,7 +36,7 @@ public class LevelPage : MonoBehaviour {
          //pos is the page number
 
 
-         ManageMission manageMission = GameObject.FindObjectOfType<ManageMission>() as ManageMission;
+         ManageMission manageMission = GameObject.FindObjectOfType<ManageMission>();
          
          int missionStars=0;
          // Stars are stored under the 1-based keys "mission_1", "mission_2" and so on. Their total
@@ -83,7 +83,7 @@ public class LevelPage : MonoBehaviour {
          }
          //pos is the page number
          
-         ManageMission manageMission = GameObject.FindObjectOfType<ManageMission>() as ManageMission;
+         ManageMission manageMission = GameObject.FindObjectOfType<ManageMission>();
          
          int missionStars=0;
          for (int i=0;i<Config.AllMissions.Count;i++) {

@@ -21,7 +21,7 @@ public class LostGui : MonoBehaviour {
 	void Start()
 	{
 		if (GameObject.Find ("Admob")) {
-			admobController = (AdmobController)GameObject.Find ("Admob").GetComponent(typeof(AdmobController));;
+			admobController = (AdmobController)GameObject.Find ("Admob").GetComponent(typeof(AdmobController));
 		}
 	}
 
@@ -63,7 +63,7 @@ public class LostGui : MonoBehaviour {
 		i6Ads = (GUITexture)IASi6.GetComponent(typeof(GUITexture));
 
 		float h = 250.0f * Config.WidthRatio;
-		i6Ads.pixelInset = new Rect(6.0f * Config.WidthRatio, (float)Screen.height - h - Config.WidthRatio * 6.0f, h, h);
+		i6Ads.pixelInset = new Rect(6.0f * Config.WidthRatio, Screen.height - h - Config.WidthRatio * 6.0f, h, h);
 		IASi6.SetActive(true);
     }
 

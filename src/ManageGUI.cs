@@ -184,12 +184,12 @@ public class ManageGUI : MonoBehaviour
 
 		float posX = pad_32;
 		// Left-handed play mirrors the left pad, right pad and second button across the screen.
-		if (Config.leftHand)  posX = (float)Screen.width - pad_32 - size_AccX;
+		if (Config.leftHand)  posX = Screen.width - pad_32 - size_AccX;
 		guiLeftPad.pixelInset = new Rect(posX, pad_16+hAlyway, size_AccX, size_AccY);
 		padLeftPad.StartMe(size_Pad);
 		
 		
-		posX = (float)Screen.width - size_Pad - pad_32;
+		posX = Screen.width - size_Pad - pad_32;
 		if (Config.leftHand)  posX = pad_32;
 		guiRightPad.pixelInset = new Rect(posX, pad_32+hAlyway, size_Pad, size_Pad);
 		padRightPad.StartMe(size_Pad);
@@ -202,14 +202,14 @@ public class ManageGUI : MonoBehaviour
         float size_Map = size_Pad * 0.72f;
 		// The map button fills the top-right corner at 72% of the pad size; this rect is in GUI
 		// space, not GUITexture space.
-		buttonMap.myRect = new Rect(((float) Screen.width )-size_Map, ((float) Screen.height )-size_Map,size_Map ,size_Map );
+		buttonMap.myRect = new Rect(Screen.width-size_Map, Screen.height-size_Map,size_Map ,size_Map );
          buttonMap.StartMe();
          myMap.StartMe();
 
 
 		// The center pad spans the width between the side pads with a 20% margin and covers the
 		// upper half from 35% of the height.
-		guiCenterPad.pixelInset = new Rect( (size_Pad + pad_32)*1.2f, (float)Screen.height*0.35f, Screen.width - (size_Pad + pad_32)*1.2f*2.0f ,  Screen.height/2.0f);
+		guiCenterPad.pixelInset = new Rect( (size_Pad + pad_32)*1.2f, Screen.height*0.35f, Screen.width - (size_Pad + pad_32)*1.2f*2.0f ,  Screen.height/2.0f);
 		padCenterPad.StartMe();
 
 
@@ -217,7 +217,7 @@ public class ManageGUI : MonoBehaviour
         rectCam = new Rect(size_CameraX*1.2f , 0.0f , size_CameraX, size_CameraX);
 	
 
-        posXTool = ((float)Screen.width) / 2.0f;
+        posXTool = Screen.width / 2.0f;
 	    size_ToolX = size_OneBTX*1.2f;
         // The altimeter gauge reads these three values in its Start, so they must be set here in
         // Awake.

@@ -33,7 +33,7 @@ public class ToolAltitude : MonoBehaviour {
         // Placed right of the screen center by half its width plus a small gap, measured from the
         // top using posYTool.
         float posX = myGui.posXTool + size * 0.5f + myGui.pad_8;
-        float posY = ((float)Screen.height) - myGui.posYTool - size;
+        float posY = Screen.height - myGui.posYTool - size;
         half = 0.5f * size;
         rectInit = new Rect(posX, posY, size, size);
         vecCenter = new Vector2(rectInit.x + half, rectInit.y + half);
