@@ -639,11 +639,9 @@ public static class InitMissions
 
         // Unlock cost is the list position. The first mission needs 0 stars, the second needs 1,
         // and the last, at position 23, needs 23.
-        int count = 0;
         for (int i = 0; i < Config.AllMissions.Count; i++)
         {
-            Config.AllMissions[i].starsToUnlock = count;
-            count += 1;
+            Config.AllMissions[i].starsToUnlock = i;
         }
     }
 }

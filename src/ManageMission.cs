@@ -166,8 +166,7 @@ public class ManageMission : MonoBehaviour {
 		for(int i = 0 ; i < Config.AllMissions.Count ; i++){
 			// Saved stars are read per mission Id with a default of 0, then stored by list
 			// position.
-			int tmpStar = PlayerPrefs.GetInt("mission_" + Config.AllMissions[i].Id.ToString(), 0);
-			tabStar[i] = tmpStar;
+			tabStar[i] = PlayerPrefs.GetInt("mission_" + Config.AllMissions[i].Id.ToString(), 0);
 		}
 		
 	}

@@ -251,8 +251,7 @@ public class Menu46 : MonoBehaviour
 		int starTotal = 0;
 		for (int i=0;i<Config.AllMissions.Count;i++)
 		{
-			int starTemp = PlayerPrefs.GetInt("mission_" + Config.AllMissions[i].Id.ToString(), 0 );
-			starTotal += starTemp;
+			starTotal += PlayerPrefs.GetInt("mission_" + Config.AllMissions[i].Id.ToString(), 0 );
 		}
 
         showRate = false;
