@@ -68,7 +68,6 @@ public class ManageMission : MonoBehaviour {
 	ManageGUI myGui;
 	
 	
-	//check
 	void Awake(){
 
 		if(forceTutorial){
@@ -112,7 +111,6 @@ public class ManageMission : MonoBehaviour {
 	
 	
 	
-	//check
 	void Start(){
 		
 		//mission debug
@@ -161,7 +159,6 @@ public class ManageMission : MonoBehaviour {
 	
 	
 	
-	//check
 	void SetStarTab(){
 		for(int i = 0 ; i < Config.AllMissions.Count ; i++){
 			// Saved stars are read per mission Id with a default of 0, then stored by list
@@ -171,7 +168,6 @@ public class ManageMission : MonoBehaviour {
 		
 	}
 	
-	//check
 	public void PreLaunchMission(StartMission thisMission){
 		allControl.SetActive(false);
 		
@@ -203,13 +199,11 @@ public class ManageMission : MonoBehaviour {
 		
 	}
 	
-	//check
 	public void PreLaunchMission(int thisMission){
 		// Index into the StartMission children in hierarchy order, not a mission Id.
 		PreLaunchMission(allMission[thisMission]);
 	}
 	
-	//check
 	private void LaunchLoadingMission(){
 		
 		
@@ -226,7 +220,6 @@ public class ManageMission : MonoBehaviour {
 	}
 	
 	
-	//check
 	public void onClickLaunchMission(){
 		
 		
@@ -290,7 +283,6 @@ public class ManageMission : MonoBehaviour {
 		
 		
 	}
-	//check
 	private void ClearMission(){
 		
 		SetupMission (false);
@@ -301,7 +293,6 @@ public class ManageMission : MonoBehaviour {
 	}
 	
 	
-	//check
 	public void SpawnCar(StartMission spawn, bool spawnLastPos){
 		
 		if(spawnLastPos){
@@ -339,7 +330,6 @@ public class ManageMission : MonoBehaviour {
 		myPlayer.rigidbody.angularVelocity = Vector3.zero;
 	}
 	
-	//check
 	public void WinMission(){
 		
 		Config.Step = 9;
@@ -354,7 +344,6 @@ public class ManageMission : MonoBehaviour {
 		
 	}
 	
-	//check
 	public void onClickWinEndMission(){
 		
 		JalreviaFastTraffic.desibleSpawn = false;
@@ -393,7 +382,6 @@ public class ManageMission : MonoBehaviour {
 		FindObjectOfType<Menu46>().onClickLevelSelect();
 	}
 	
-	//check
 	public void LostMission(){
 		
 		Config.Step = 6;
@@ -408,7 +396,6 @@ public class ManageMission : MonoBehaviour {
 	}
 	
 	
-	//check
 	// clickevent of retry button
 	
 	
@@ -432,7 +419,6 @@ public class ManageMission : MonoBehaviour {
 		
 	}
 	
-	//check
 	//clickevent of abort to landing
 	public void onClickLostEndAbort(){
 		JalreviaFastTraffic.desibleSpawn = false;
@@ -443,7 +429,6 @@ public class ManageMission : MonoBehaviour {
 		onClickAbortMission();
 	}
 	
-	//check
 	// clickevent of retry button WIN
 	public void onClickRetryMission(){
 		GameObject.Find("Player").GetComponent<HelicopterController>().setCan();
@@ -452,7 +437,6 @@ public class ManageMission : MonoBehaviour {
 	}
 	
 	
-	//check
 	// clickevent of retry button during a mission
 	public void onClickRetryMissionDuringMission(){
 		GameObject.Find("Player").GetComponent<HelicopterController>().setCan();
@@ -460,7 +444,6 @@ public class ManageMission : MonoBehaviour {
 		RetryMission(false);
 	}
 	
-	//check
 	private void RetryMission(bool setLastPos){
 		
 		ClearMission();
@@ -495,7 +478,6 @@ public class ManageMission : MonoBehaviour {
 	
 	
 	//load Fuel box
-	//check
 	public void LoadingRefuel(){
 		
 		allControl.SetActive(false);
@@ -511,7 +493,6 @@ public class ManageMission : MonoBehaviour {
 		
 	}
 	
-	//check
 	private void LoadingFuelStart(){
 		
 		myWrite.ecrireLimit(false,"");
@@ -521,7 +502,6 @@ public class ManageMission : MonoBehaviour {
 	
 	
 	//after win loading refuel
-	//check
 	public void onClickLoadingRefuelEnd(){
 		
 		myLoadingMissionGui.showLoadingMission(false, 1);
@@ -539,7 +519,6 @@ public class ManageMission : MonoBehaviour {
 	public void launchMission(){
 	}
 	
-	//check
 	private void ActiveAllMissions(bool yes){
 		
 		if(yes){
@@ -563,7 +542,6 @@ public class ManageMission : MonoBehaviour {
 	private float old_CamAngleY;
 	private float old_CamUpY;
 	
-	//check
 	private void SetupMission(bool setup){
 		
 		if(setup){
