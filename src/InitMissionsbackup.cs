@@ -467,11 +467,11 @@ public static class InitMissionsbackup {
 		
 		// starsToUnlock rises by one per list position, 1 to 24, so the first mission needs 1 star
 		// and the last needs 24.
-		int tmp = 0;
+		int starsNeeded = 0;
 		foreach(OneMission m in Config.AllMissions)
 		{
-			tmp += 1;
-			m.starsToUnlock = tmp;
+			starsNeeded += 1;
+			m.starsToUnlock = starsNeeded;
 				
 		}
 	}
