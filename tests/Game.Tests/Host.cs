@@ -10,6 +10,7 @@ static class Host
 		Player.Reset();
 		Config.nbMissionMenu = 0;
 		Config.nbMissionJouer = 0;
+		Config.PubHz = 3;
 		typeof(AdmobController).GetField("interstitialLoaded", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 		for (int id = 0; id < 4; id++)
 		{

@@ -154,7 +154,6 @@ public class MissionFlowTests
 	[Fact]
 	public void InterstitialsShowOnTheirTurnAfterSceneChanges()
 	{
-		Config.PubHz = 3;
 		Start("Menu");
 		for (int turn = 1; turn <= 5; turn++)
 		{
@@ -178,7 +177,6 @@ public class MissionFlowTests
 		Host.Click("PauseBox", "onClick_Home");
 		Player.Frame();
 		Assert.NotNull(Find("Ads"));
-		Config.PubHz = 3;
 		Assert.Empty(Player.Errors);
 	}
 
